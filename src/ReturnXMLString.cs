@@ -7,11 +7,11 @@ namespace CalmeDor
 {
     /// <summary>
     /// 类名：ReturnXMLString
-    /// 类作用：从库旁的Messages.xml读取提示文字
+    /// 类作用：从程序目录下的Messages.xml读取提示文字
     /// </summary>
     public class ReturnXMLString
     {
-        static readonly string MessagePath = Path.Combine(Path.GetDirectoryName(typeof(ReturnXMLString).Assembly.Location), "Messages.xml");
+        static readonly string MessagePath = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Messages.xml");
 
         /// <summary>
         /// The text of the String element whose Key is key; an unknown key gives an empty string.
