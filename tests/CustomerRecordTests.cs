@@ -61,5 +61,35 @@ namespace CalmeDor.Tests
                 Assert.Empty(access.QueryInfo(AccessHelper.SearchSqlAll("Audiometer")).Rows);
             }
         }
+
+        [Fact]
+        public void UseLogSoundFieldExtraColumnAndDeviceSettingsByTime()
+        {
+            using (new LocalDb())
+            {
+                DataAccesscs access = new DataAccesscs();
+                MyUserInfo.member = Ann();
+                Assert.Equal(0, access.UpdateData(AccessHelper.InsertSqlUser()));
+                Assert.Equal("1390", access.QueryInfo(AccessHelper.SearchSqlList("电话", "UseData")).Rows[0][0]);
+                Assert.Equal(0, access.UpdateData(AccessHelper.CreateSqlList("备用", "UserInfo")));
+                Assert.True(access.QueryInfo(AccessHelper.SearchUserInfo).Columns.Contains("备用"));
+
+                Assert.Equal(0, access.UpdateData("insert into SoundFieldData(ID,RData,LData) values('s1','r','l')"));
+                Assert.Equal(new object[] { "r", "l" }, access.QueryInfo(AccessHelper.SearchSoundFieldStr("s1")).Rows[0].ItemArray);
+                Assert.Equal(0, access.UpdateData(AccessHelper.DeleteSqlStr(AccessHelper.DeleteSoundFieldData, "s1")));
+                Assert.Empty(access.QueryInfo(AccessHelper.SearchSoundFieldStr("s1")).Rows);
+
+                // The series code picks the table of the chip.
+                access.UpdateData("insert into ethosParaData(STime) values('t1')");
+                access.UpdateData("insert into audion16ParaData(STime) values('t1')");
+                Assert.Equal(0, access.UpdateData(AccessHelper.DeleteSqlPara("t1", "10")));
+                Assert.Empty(access.QueryInfo("select * from ethosParaData").Rows);
+                Assert.Single(access.QueryInfo("select * from audion16ParaData").Rows);
+                Assert.Equal(0, access.UpdateData(AccessHelper.DeleteSqlPara("t1", "43")));
+                Assert.Empty(access.QueryInfo("select * from audion16ParaData").Rows);
+                Assert.Equal("", AccessHelper.DeleteSqlPara("t1", "6"));
+                Assert.Equal("", AccessHelper.DeleteSqlStr("DeleteAll", "1"));
+            }
+        }
     }
 }
