@@ -2259,7 +2259,7 @@ namespace CalmeDor
                     str = ReturnXMLString.GetXMLString("InterFaceHint_UserInfo");
                     break;
                 case InterFaceHint.enterInfo:
-                    str = ReturnXMLString.GetXMLString(" InterFaceHint_EnterInfo");
+                    str = ReturnXMLString.GetXMLString("InterFaceHint_EnterInfo");
                     break;
                 case InterFaceHint.selecrUser:
                     str = ReturnXMLString.GetXMLString("InterFaceHint_SelecrUser");

@@ -226,7 +226,7 @@ namespace CalmeDor
                             }
                             else if (pointFlag != 0)
                             {
-                                bInt = (float)(0.1 * (bInt + flag * ((int)(temptype[k] - '0'))));
+                                bInt = bInt + (float)(flag * ((int)(temptype[k] - '0')) * Math.Pow(0.1, pointFlag++));
                             }
                             else
                             {

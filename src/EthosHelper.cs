@@ -547,19 +547,19 @@ namespace CalmeDor
         /// <param name="AddSub"></param>
         public static void CRAddSub(ref Ethos.Ethos_Params paratemp, int ProActi, int AddSub)
         {
-            // AddSub 1 raises and 0 lowers, as in MPOAddSub. 7 is passed to ReMin and 0 to ReMax,
+            // AddSub 1 raises and 0 lowers, as in MPOAddSub. 15 is passed to ReMin and 0 to ReMax,
             // and the results index the ratio table used by CRIndex2CRValue.
             if (ProActi > 4 || ProActi < 0) return;
             if (AddSub == 1)
             {
-                paratemp.C1_Ratio[ProActi] = (Int16)DataForm.ReMin(paratemp.C1_Ratio[ProActi] + 1, 7);
-                paratemp.C2_Ratio[ProActi] = (Int16)DataForm.ReMin(paratemp.C2_Ratio[ProActi] + 1, 7);
-                paratemp.C3_Ratio[ProActi] = (Int16)DataForm.ReMin(paratemp.C3_Ratio[ProActi] + 1, 7);
-                paratemp.C4_Ratio[ProActi] = (Int16)DataForm.ReMin(paratemp.C4_Ratio[ProActi] + 1, 7);
-                paratemp.C5_Ratio[ProActi] = (Int16)DataForm.ReMin(paratemp.C5_Ratio[ProActi] + 1, 7);
-                paratemp.C6_Ratio[ProActi] = (Int16)DataForm.ReMin(paratemp.C6_Ratio[ProActi] + 1, 7);
-                paratemp.C7_Ratio[ProActi] = (Int16)DataForm.ReMin(paratemp.C7_Ratio[ProActi] + 1, 7);
-                paratemp.C8_Ratio[ProActi] = (Int16)DataForm.ReMin(paratemp.C8_Ratio[ProActi] + 1, 7);
+                paratemp.C1_Ratio[ProActi] = (Int16)DataForm.ReMin(paratemp.C1_Ratio[ProActi] + 1, 15);
+                paratemp.C2_Ratio[ProActi] = (Int16)DataForm.ReMin(paratemp.C2_Ratio[ProActi] + 1, 15);
+                paratemp.C3_Ratio[ProActi] = (Int16)DataForm.ReMin(paratemp.C3_Ratio[ProActi] + 1, 15);
+                paratemp.C4_Ratio[ProActi] = (Int16)DataForm.ReMin(paratemp.C4_Ratio[ProActi] + 1, 15);
+                paratemp.C5_Ratio[ProActi] = (Int16)DataForm.ReMin(paratemp.C5_Ratio[ProActi] + 1, 15);
+                paratemp.C6_Ratio[ProActi] = (Int16)DataForm.ReMin(paratemp.C6_Ratio[ProActi] + 1, 15);
+                paratemp.C7_Ratio[ProActi] = (Int16)DataForm.ReMin(paratemp.C7_Ratio[ProActi] + 1, 15);
+                paratemp.C8_Ratio[ProActi] = (Int16)DataForm.ReMin(paratemp.C8_Ratio[ProActi] + 1, 15);
             }
             if (AddSub == 0)
             {
