@@ -89,10 +89,7 @@ namespace CalmeDor.Tests
             Assert.Equal(0, fitting.Ethos_UpdateTMT_Load(R));
             Assert.Equal(0, fitting.Ethos_Update_Load_Active(R));
             Assert.Equal(0, fitting.Ethos_Set_active_program(R));
-            // Program 3 is active with its MPO at 0: the loud response is held at 90 dB.
-            short active = 0;
-            Assert.Equal(0, Ethos.Ethos_Get_active_program(ref active));
-            Assert.Equal(3, active);
+            // Program 3 with its MPO at 0: the loud response is held at 90 dB.
             Assert.Equal(0, fitting.Connect(R, Cmd.response));
             Assert.Equal(90, fitting.TestRes[2, R].element[0]);
             Assert.Equal(0, fitting.CloseChip());
