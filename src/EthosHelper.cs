@@ -801,8 +801,8 @@ namespace CalmeDor
         {
             // Same session shape as the other EthosDetect overload: interface 0, ear 0, the
             // command branch, then load, lock and close, with early returns that skip the close.
-            // The read branch skips the EEPROM fetch, and the write branch sends back the
-            // configuration it has just read before loading.
+            // The read branch skips the EEPROM fetch and hands the configuration back through
+            // config; the write branch reads the device first, then sends the caller's config.
             Int16 result;
             Ethos.Ethos_config TempConfig=new Ethos.Ethos_config();
             result = Ethos.Ethos_Set_interface_type(0);
@@ -828,7 +828,7 @@ namespace CalmeDor
                     {
                         return result;
                     }
-                    result = Ethos.Ethos_Get_config(1, ref TempConfig);
+                    result = Ethos.Ethos_Get_config(1, ref config);
                     if (result != 0)
                     {
                         return result;
@@ -847,7 +847,7 @@ namespace CalmeDor
                         return result;
                     }
 
-                    result = Ethos.Ethos_Set_config(1, ref TempConfig);
+                    result = Ethos.Ethos_Set_config(1, ref config);
                     if (result != 0)
                     {
                         return result;

@@ -66,11 +66,14 @@ namespace CalmeDor.Tests
             int x = 0, y = 0, z = 0;
             Assert.Equal(0, EthosHelper.EthosDetect(Cmd.read, ref x, ref y, ref z));
             Assert.Equal(new[] { 11, 22, 33 }, new[] { x, y, z });
-            Ethos.Ethos_config config = new Ethos.Ethos_config();
+            // The config overload sends the caller's config and hands the device's back.
+            Ethos.Ethos_config config = new Ethos.Ethos_config { MANF_reserve_1 = 5, MANF_reserve_3 = 44 };
             Assert.Equal(0, EthosHelper.EthosDetect(Cmd.write, ref config));
+            config = new Ethos.Ethos_config();
             Assert.Equal(0, EthosHelper.EthosDetect(Cmd.read, ref config));
+            Assert.Equal(new[] { 5, 0, 44 }, new[] { config.MANF_reserve_1, config.MANF_reserve_2, config.MANF_reserve_3 });
             Assert.Equal(0, EthosHelper.EthosDetect(Cmd.read, ref x, ref y, ref z));
-            Assert.Equal(22, y);
+            Assert.Equal(new[] { 5, 0, 44 }, new[] { x, y, z });
         }
 
         [Fact]

@@ -39,15 +39,15 @@ namespace CalmeDor.Tests
         public void LocalTableLayoutIsCopiedToTheServer()
         {
             MySqlHelper server = new MySqlHelper();
-            server.UpdateData("drop table if exists Visits");
+            server.UpdateData("drop table if exists ethosParaData");
             using (new LocalDb())
             {
-                Assert.Equal(0, new DataAccesscs().UpdateData("create table Visits(Rowid AUTOINCREMENT(0,1),客户编号 TEXT,Visits INTEGER)"));
-                new AcoManagerHelp().gettable("Visits");
+                new AcoManagerHelp().gettable("ethosParaData");
             }
-            DataTable copy = server.QueryInfo("select * from Visits");
-            Assert.Equal(new[] { "id", "Rowid", "客户编号", "Visits" }, copy.Columns.Cast<DataColumn>().Select(c => c.ColumnName));
-            Assert.Equal(new[] { typeof(int), typeof(int), typeof(string), typeof(int) }, copy.Columns.Cast<DataColumn>().Select(c => c.DataType));
+            DataColumnCollection copy = server.QueryInfo("select * from ethosParaData").Columns;
+            Assert.Equal(86, copy.Count);
+            Assert.Equal(new[] { "id", "Rowid", "STime" }, new[] { copy[0], copy[1], copy[2] }.Select(c => c.ColumnName));
+            Assert.Equal(new[] { typeof(int), typeof(int), typeof(string) }, new[] { copy[0], copy[1], copy[2] }.Select(c => c.DataType));
         }
 
         [Fact]
