@@ -461,9 +461,9 @@ namespace CalmeDor
         /// <returns></returns>
         public static string CreatUseData()
         {
-            // Usage log table with English column names and no auto-numbered key; every column is
-            // TEXT.
-            string sql = "create table UseData( UserName TEXT,UserSex TEXT,UseAge TEXT,UseTime TEXT,UseSerieNum TEXT,UseRL TEXT,UseTYSeries TEXT,UseSeriesName TEXT,Satisfaction TEXT,flag TEXT )";
+            // Usage log table with English column names, then the columns InsertSqlUser writes, and
+            // no auto-numbered key; every column is TEXT.
+            string sql = "create table UseData( UserName TEXT,UserSex TEXT,UseAge TEXT,UseTime TEXT,UseSerieNum TEXT,UseRL TEXT,UseTYSeries TEXT,UseSeriesName TEXT,Satisfaction TEXT,flag TEXT,姓名 TEXT,性别 TEXT,年龄 TEXT,调配时间 TEXT,电话 TEXT )";
             return sql;
         }
 
@@ -604,7 +604,7 @@ namespace CalmeDor
             string searchStr = string.Empty;
             // Returns the Series and Type of the catalogue row whose ID equals the escaped order
             // text.
-            searchStr = "select Series,Type from Type-specific where ID='" + SqlText(order) + "'";
+            searchStr = "select Series,Type from TypeTable where ID='" + SqlText(order) + "'";
             return searchStr;
         }
 

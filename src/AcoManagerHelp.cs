@@ -110,10 +110,10 @@ namespace CalmeDor
             {
                 string getStaff = "select distinct(姓名) from 用户数据 where 组织名称='" + EscapeMySql(dr[0].ToString()) + "' and 系统编号='" + systemIdLiteral + "'";
                 dt = SmartSys.QueryInfo(getStaff);
-                dt.Rows.Add(" ");
 
                 if (dt != null)
                 {
+                    dt.Rows.Add(" ");
                     dic_Staff.Add(dr[0].ToString(), dt);
                 }
             }
@@ -131,35 +131,35 @@ namespace CalmeDor
 
             #region
             // Each product list below is one distinct column from 产品数据 for the same system number,
-            // followed by its blank row.
+            // followed by its blank row; a failed query leaves that list null.
             string getMacBrand = "select distinct (产品品牌) from 产品数据 where  系统编号='" + systemIdLiteral + "'";
             dt_MacBrand = SmartSys.QueryInfo(getMacBrand);
-            dt_MacBrand.Rows.Add(" ");
+            dt_MacBrand?.Rows.Add(" ");
 
 
             string getMacName = "select distinct (产品名称) from 产品数据 where  系统编号='" + systemIdLiteral + "'";
             dt_MacName = SmartSys.QueryInfo(getMacName);
-            dt_MacName.Rows.Add(" ");
+            dt_MacName?.Rows.Add(" ");
 
             string getSeries = "select distinct(产品系列) from 产品数据 where  系统编号='" + systemIdLiteral + "'";
             dt_MacSeries = SmartSys.QueryInfo(getSeries);
-            dt_MacSeries.Rows.Add(" ");
+            dt_MacSeries?.Rows.Add(" ");
 
             string getProviders = "select distinct(供应商) from 产品数据 where  系统编号='" + systemIdLiteral + "'";
             dt_MacProvider = SmartSys.QueryInfo(getProviders);
-            dt_MacProvider.Rows.Add(" ");
+            dt_MacProvider?.Rows.Add(" ");
 
             string getFstType = "select distinct(一级类别) from 产品数据 where  系统编号='" + systemIdLiteral + "'";
             dt_FstType = SmartSys.QueryInfo(getFstType);
-            dt_FstType.Rows.Add(" ");
+            dt_FstType?.Rows.Add(" ");
 
             string getScdType = "select distinct(二级类别) from 产品数据 where  系统编号='" + systemIdLiteral + "'";
             dt_ScdType = SmartSys.QueryInfo(getScdType);
-            dt_ScdType.Rows.Add(" ");
+            dt_ScdType?.Rows.Add(" ");
 
             string getThdType = "select distinct(三级类别) from 产品数据 where  系统编号='" + systemIdLiteral + "'";
             dt_ThdType = SmartSys.QueryInfo(getThdType);
-            dt_ThdType.Rows.Add(" ");
+            dt_ThdType?.Rows.Add(" ");
 
             #endregion
 
@@ -327,12 +327,13 @@ namespace CalmeDor
             try
             {
                 dtex = access.QueryInfo(sql2);
-                // A null result is taken to mean the table is missing; fields then stays empty, so
-                // every template column is treated as missing below.
+                // A null result is taken to mean the table is missing; it is created with the
+                // template's first column, and every other template column is added below.
                 if (dtex == null)
                 {
-                    string sql3 = "create table " + tablename;
+                    string sql3 = "create table " + tablename + " ([" + dt.Rows[0][0].ToString() + "] " + (dt.Rows[0][1].ToString().StartsWith("Int") ? "int" : dt.Rows[0][1].ToString()) + ")";
                     int i = access.UpdateData(sql3);//没有表创建表
+                    fields.Add(dt.Rows[0][0].ToString());
                 }
             }
             catch
@@ -386,7 +387,7 @@ namespace CalmeDor
                             }
                         }
                         catch { }
-                        
+                        cnn.Close();
                     }
                     else
                     { 
@@ -436,7 +437,7 @@ namespace CalmeDor
         public void gettable(string table)
         {
             // Reads one local table's layout and recreates it in MySQL: Int32 columns become int,
-            // string columns become varchar (50), and any other type gets empty type text.
+            // and string columns and any other type become varchar (50).
             DataTable dt = new DataTable();
             dt.Columns.AddRange(new DataColumn[] { new DataColumn("name", typeof(string)), new DataColumn("type", typeof(string)), new DataColumn("table", typeof(string)) });
 
@@ -446,7 +447,7 @@ namespace CalmeDor
             {
                 DataRow dr = dt.NewRow();
                 dr[0] = dt1.Columns[i].ColumnName;
-                string sqltype = "";
+                string sqltype = "varchar (50)";
                 if (dt1.Columns[i].DataType.Equals(typeof(Int32)))
                     sqltype = "int";
                 if (dt1.Columns[i].DataType.Equals(typeof(string)))

@@ -277,7 +277,7 @@ namespace CalmeDor
         /// <returns></returns>
         public static string CreatUseData()
         {
-            string str = "create table UseData( UserName TEXT,UserSex TEXT,UseAge TEXT,UseTime TEXT,UseSerieNum TEXT,UseRL TEXT,UseTYSeries TEXT,UseSeriesName TEXT,Satisfaction TEXT,上传用户 TEXT,上传时间 TEXT,IP地址 TEXT)";
+            string str = "create table UseData( UserName TEXT,UserSex TEXT,UseAge TEXT,UseTime TEXT,UseSerieNum TEXT,UseRL TEXT,UseTYSeries TEXT,UseSeriesName TEXT,Satisfaction TEXT,上传用户 TEXT,上传时间 TEXT,IP地址 TEXT,姓名 TEXT,性别 TEXT,年龄 TEXT,调配时间 TEXT,电话 TEXT)";
             return str;
         }
         /// <summary>
@@ -360,7 +360,7 @@ namespace CalmeDor
         public static string Search_Type_ModelSql(string order)
         {
             string strsql = string.Empty;
-            strsql = "select Series,Type from Type-specific where ID='" + EscapeSql(order) + "'";
+            strsql = "select Series,Type from TypeTable where ID='" + EscapeSql(order) + "'";
             return strsql;
         }
 

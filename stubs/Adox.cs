@@ -21,6 +21,11 @@ namespace ADODB
         {
             this.ConnectionString = ConnectionString;
         }
+
+        public void Close()
+        {
+            ConnectionString = null;
+        }
     }
 }
 

@@ -27,6 +27,7 @@ namespace CalmeDor.Tests
             Assert.Equal("02", AccessHelper.GetTypeCode("BTE X4", "10"));
             Assert.Equal(new[] { "10", "12", "14", "16", "18", "20" }, AccessHelper.GetColumValue("CIC", "TypeYanPei"));
             Assert.Equal(4, AccessHelper.QueryDataCore("select * from TypeTable").Rows.Count);
+            Assert.Equal(new object[] { "ZH1", "RIC X8" }, AccessHelper.QueryDataCore(AccessHelper.Search_Type_ModelSql("1001")).Rows[0].ItemArray);
             Assert.Equal("XF One", AccessHelper.SerNum2SeriesName("070112345678", 1));
             Assert.Equal("ZH Uno", AccessHelper.SerNum2SeriesName("100112345678", 2));
             Assert.Equal("RIC X8", AccessHelper.SerNum2TypeName("100112345678"));

@@ -33,6 +33,20 @@ namespace CalmeDor.Tests
             Assert.Equal(3, AcoManagerHelp.dt_Center.Rows.Count);
             new AcoManagerHelp().init_combox("1", "S01");
             Assert.Equal(new[] { "Head Office", "North Branch", "North Kiosk", " " }, Column(AcoManagerHelp.dt_Center));
+
+            // A failing staff query leaves its organisation out; the product lists are still filled.
+            MySqlHelper server = new MySqlHelper();
+            server.UpdateData("rename table 用户数据 to staff_away");
+            try
+            {
+                new AcoManagerHelp().init_combox("2", "S01");
+            }
+            finally
+            {
+                server.UpdateData("rename table staff_away to 用户数据");
+            }
+            Assert.Equal(new[] { " " }, AcoManagerHelp.dic_Staff.Keys);
+            Assert.Equal(new[] { "Eight channels", " " }, Column(AcoManagerHelp.dt_ThdType));
         }
 
         [Fact]
@@ -75,12 +89,18 @@ namespace CalmeDor.Tests
                 Assert.Equal(0, server.UpdateData(create));
             }
             Assert.Equal(0, server.UpdateData(SqlServerHelper.CreateSqlList("客户编号", "UserInfo")));
+            server.UpdateData("drop table if exists TypeTable");
+            Assert.Equal(0, server.UpdateData("create table TypeTable(ID varchar(4), Series varchar(10), Type varchar(10))"));
+            server.UpdateData("insert into TypeTable values('1001', 'ZH1', 'RIC X8')");
+            Assert.Equal(new object[] { "ZH1", "RIC X8" }, server.QueryInfo(SqlServerHelper.Search_Type_ModelSql("1001")).Rows[0].ItemArray);
 
             MyUserInfo.member = new MyUserInfo.Member { name = "Ann O'Neil", male = "F", age = "70", phone = "0101", UserIdentifier = "fitter1" };
             Assert.Equal(0, server.UpdateData(SqlServerHelper.InsertSqlStr()));
             Assert.Equal(0, server.UpdateData("update UserInfo set 客户编号='7'"));
             MyUserInfo.member.mobile = "1390";
             Assert.Equal(0, server.UpdateData(SqlServerHelper.UpdateSqlStr(7)));
+            Assert.Equal(0, server.UpdateData(SqlServerHelper.InsertSqlUser()));
+            Assert.Equal("1390", server.QueryInfo("select 电话 from UseData").Rows[0][0]);
             MyUserInfo.member.id = "7";
             MyUserInfo.member.SeriNum = new[] { "070112345678", "100187654321" };
             Assert.Equal(0, server.UpdateData(SqlServerHelper.InsertOne_CP_Order(MyUserInfo.member)));

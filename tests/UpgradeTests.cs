@@ -35,6 +35,7 @@ namespace CalmeDor.Tests
             using (LocalDb db = new LocalDb(empty: true))
             {
                 DataAccesscs access = OldLayout();
+                Assert.Equal(0, access.UpdateData("drop table NoiseTable"));
                 // Both customer numbers keep their data under the new name.
                 new AcoManagerHelp { versionvalue = "3" }.UpdateMdb(db.Path);
                 Assert.Equal("42", access.QueryInfo("select 客户编号 from UserInfo where 客户姓名='Ann'").Rows[0][0]);
@@ -42,6 +43,8 @@ namespace CalmeDor.Tests
                 Assert.Contains("登记日期", Columns(access, "UserInfo"));
                 Assert.Contains("测试时间", Columns(access, "Audiometer"));
                 Assert.Equal(Columns(new DataAccesscs("Data source=ModelUserInfo.mdb"), "UseData").OrderBy(c => c), Columns(access, "UseData").OrderBy(c => c));
+                // A missing table is made in the template's layout.
+                Assert.Equal(Columns(new DataAccesscs("Data source=ModelUserInfo.mdb"), "NoiseTable"), Columns(access, "NoiseTable"));
                 Assert.Equal("3", access.QueryInfo("select 值 from mdbversion where 项目='版本'").Rows[0][0]);
 
                 // At the version, only the empty customer numbers are filled, by name.
