@@ -470,7 +470,7 @@ namespace CalmeDor
                 }
                 else if (i < 1)
                 {
-                    ACL[i] = ACL[1];
+                    ACL[i] = ACL[1] > 0 ? ACL[1] : (ACL[2] + ACL[4]) / 2;
                 }
                 else if (i < 4)
                 {
@@ -490,6 +490,7 @@ namespace CalmeDor
                 }
                 else
                 {
+                    ACL[i] = ACL[7];
                 }
             }
             return counter;
@@ -524,7 +525,7 @@ namespace CalmeDor
         public static short UIGain2HI(int max, int min, int UIGain)
         {
             if (UIGain > max)
-                return (short)max;
+                return (short)(47 - max);
             else if (UIGain < 0)
                 return 47;
             else

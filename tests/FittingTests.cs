@@ -135,13 +135,19 @@ namespace CalmeDor.Tests
             Assert.Equal(1, DataForm.ZiDongYP(ref sng50, ref sng80, ref mpo, ref resGain, ann, DataForm.RL_R));
             Assert.Equal(4, DataForm.DataCheck(ref right));
             Assert.Equal(ann.Q_R, right);
+
+            // Gaps at both ends of the filled range: index 0 takes what index 1 is filled with,
+            // index 8 (and 9 after it) takes index 7.
+            int[] gaps = { 0, 0, 30, 0, 40, 0, 50, 60, 0, 0, 70 };
+            Assert.Equal(5, DataForm.DataCheck(ref gaps));
+            Assert.Equal(new[] { 35, 35, 30, 35, 40, 45, 50, 60, 60, 60, 70 }, gaps);
         }
 
         [Fact]
         public void GainConversionsBetweenScreenAndHearingAid()
         {
             Assert.Equal(37, DataForm.UIGain2HI(40, 0, 10));
-            Assert.Equal(40, DataForm.UIGain2HI(40, 0, 50));
+            Assert.Equal(7, DataForm.UIGain2HI(40, 0, 50));
             Assert.Equal(47, DataForm.UIGain2HI(40, 0, -1));
             Assert.Equal(37, DataForm.HIGain2UI(40, 0, 10));
             Assert.Equal(40, DataForm.HIGain2UI(40, 0, 0));
