@@ -784,6 +784,10 @@ namespace CalmeDor
                 return result;
             }
             result = Ethos.Ethos_Set_RL_channel(RL);
+            if (result != 0)
+            {
+                return result;
+            }
             result = Ethos.Ethos_SetValidationMode(0);                 
             if (result != 0) return result;
 
@@ -1379,7 +1383,7 @@ namespace CalmeDor
         public Int16 Ethos_ToneTest(short R_L)
         {
             // Sends this ear's params and config, loads with -2 and calls Ethos_TestTone(3). The
-            // returned status is that of the tone call. ProActi[R_L] is reselected only when the
+            // first failing step's status is returned. ProActi[R_L] is reselected only when the
             // tone call fails.
             Int16 result = 0;
             result = Ethos.Ethos_Set_RL_channel(R_L);
@@ -1398,6 +1402,10 @@ namespace CalmeDor
                 return result;
             }
             result = Ethos.Ethos_Load(-2);
+            if (result != 0)
+            {
+                return result;
+            }
             result=Ethos.Ethos_TestTone(3);
             if (result != 0)
             {
