@@ -1545,106 +1545,106 @@ namespace CalmeDor
             // with that STime in the chosen table.
             switch (Series)
             {
-                case "13":
-                case "14":
-                case "15":
-                case "77":
-                case "16":
-                case "18":
-                case "12":
-                case "59":
-                case "65":
-                case "11":
-                case "10":
-                case "49":
-                case "50":
-                case "40":
-                case "06":
-                case "04":
-                case "05":
-                case "17":
+                case ConstClass.HBSSERIES1:
+                case ConstClass.HBSSERIES2:
+                case ConstClass.HBSSERIES3:
+                case ConstClass.HBSSeriesLove2_HBS3:
+                case ConstClass.HBSSERIES4:
+                case ConstClass.HBSSERIESXR:
+                case ConstClass.ZHSERIES3:
+                case ConstClass.WuYou700:
+                case ConstClass.WuYou900_700:
+                case ConstClass.ZHSERIES2:
+                case ConstClass.ZHSERIES1:
+                case ConstClass.WuYou300:
+                case ConstClass.WuYou500:
+                case ConstClass.Aco1610:
+                case ConstClass.Aco1210:
+                case ConstClass.Aco810:
+                case ConstClass.Aco821:
+                case ConstClass.TMT1:
                     sql = string.Format("delete from ethosParaData where STime='{0}'", SqlText(time));
                     break;
 
-                case "43":
-                case "44":
-                case "45":
-                case "46":
-                case "60":
-                case "61":
+                case ConstClass.HBSSeriesLove1:
+                case ConstClass.HBSSeriesLove2:
+                case ConstClass.HBSSeriesLove3:
+                case ConstClass.HBSSeriesLove4:
+                case ConstClass.WuYou900:
+                case ConstClass.ZHSERIES4:
                     sql = string.Format("delete from audion16ParaData where STime='{0}'", SqlText(time));
                     break;
 
-                case "07":
-                case "24":
-                case "26":
-                case "01":
+                case ConstClass.XFSERIES1:
+                case ConstClass.Magic1:
+                case ConstClass.Magic3:
+                case ConstClass.Aco210:
                     sql = string.Format("delete from aco210ParaData where STime='{0}'", SqlText(time));
                     break;
 
-                case "08":
-                case "80":
-                case "89":
-                case "64":
-                case "09":
-                case "86":
-                case "78":
-                case "81":
-                case "90":
-                case "76":
-                case "75":
-                case "84":
-                case "47":
-                case "48":
-                case "25":
-                case "63":
-                case "37":
-                case "53":
-                case "62":
-                case "57":
-                case "52":
-                case "79":
-                case "88":
-                case "74":
-                case "83":
-                case "82":
-                case "58":
-                case "67":
-                case "55":
-                case "56":
-                case "54":
-                case "29":
-                case "02":
-                case "03":
-                case "68":
+                case ConstClass.XFSERIES2:
+                case ConstClass.QingRui2:
+                case ConstClass.Ingenious610:
+                case ConstClass.Aco430:
+                case ConstClass.XFSERIES3:
+                case ConstClass.XFSERIESRT:
+                case ConstClass.Magic3P:
+                case ConstClass.QingRui3:
+                case ConstClass.Ingenious810:
+                case ConstClass.AW3_Smart:
+                case ConstClass.LeQia_3:
+                case ConstClass.Smile_3:
+                case ConstClass.WuYou100:
+                case ConstClass.WuYou200:
+                case ConstClass.Magic2:
+                case ConstClass.Magic2S:
+                case ConstClass.Magic3C:
+                case ConstClass.NewMagic1:
+                case ConstClass.Magic1S:
+                case ConstClass.Magic4_P:
+                case ConstClass.XFSERIES1_Plus:
+                case ConstClass.QingRui1:
+                case ConstClass.Ingenious410:
+                case ConstClass.LeQia_2:
+                case ConstClass.Smile_2:
+                case ConstClass.Smile_1:
+                case ConstClass.Aco210a:
+                case ConstClass.Aco230:
+                case ConstClass.Smart_4:
+                case ConstClass.Smart_6:
+                case ConstClass.Smart_2:
+                case ConstClass.Smooth_2:
+                case ConstClass.Aco410:
+                case ConstClass.Aco610:
+                case ConstClass.QingRui_2_default:
                     sql = string.Format("delete from audionParaData where STime='{0}'", SqlText(time));
                     break;
                 //创新芯片
-                case "91":
-                case "92":
-                case "93":
-                case "94":
-                case "95":
-                case "100":
-                case "96":
-                case "101":
-                case "97":
-                case "102":
-                case "98":
-                case "103":
-                case "104":
-                case "69":
-                case "70":
-                case "99":
-                case "71":
-                case "30":
-                case "31":
-                case "32":
-                case "33":
-                case "34":
-                case "35":
-                case "28":
-                case "36":
+                case ConstClass.AScenic_1:
+                case ConstClass.AScenic_2:
+                case ConstClass.AScenic_3:
+                case ConstClass.AScenic_4:
+                case ConstClass.ZHSERIES1_2018:
+                case ConstClass.P20:
+                case ConstClass.ZHSERIES2_2018:
+                case ConstClass.P30:
+                case ConstClass.ZHSERIES3_2018:
+                case ConstClass.P50:
+                case ConstClass.ZHSERIES4_2018:
+                case ConstClass.P70:
+                case ConstClass.P90:
+                case ConstClass.XFSERIES1_2018:
+                case ConstClass.XFSERIES2_2018:
+                case ConstClass.P10:
+                case ConstClass.XFSERIES3_2018:
+                case ConstClass.CAHTA:
+                case ConstClass.VERTO:
+                case ConstClass.PIMA_EQ:
+                case ConstClass.PIMA_MQ:
+                case ConstClass.SONUS_7E:
+                case ConstClass.XLINE_4E:
+                case ConstClass.ALITUS:
+                case ConstClass.CORTICON:
                     sql = string.Format("delete from scenicParaData where STime='{0}'", SqlText(time));
                     break;
             }
