@@ -14,7 +14,6 @@ using System.Collections.Generic;
 using System.Data;
 using System.Windows.Forms;
 using System.Text;
-using CalmeDor;    //数据库操作类
 namespace CalmeDor
 {
     /// <summary>
@@ -720,7 +719,7 @@ namespace CalmeDor
             try
             {
                 string sqlStr = string.Format("select MAX_Gain from MicRecIDTable where ID ={0}", recNum);//20160923修改
-                int count = cs.QueryInfo(sqlStr, ref dt);//20160918修改
+                cs.QueryInfo(sqlStr, ref dt);//20160918修改
                 me = int.Parse(dt.Rows[0][0].ToString());
             }
             catch
@@ -1408,8 +1407,6 @@ namespace CalmeDor
         /// <returns></returns>
         public static string UpdateSqlStr(string index)//20160808修改
         {
-            string sql = string.Empty;
-
             //--------------------------------
             System.Text.StringBuilder str1 = new System.Text.StringBuilder();
             // Overwrites all eight profile columns from MyUserInfo.member. 客户编号 and 登记日期 are left
@@ -1459,7 +1456,6 @@ namespace CalmeDor
             string RU = "";
             string LU = "";
 
-            string sqlStr = string.Empty;
             // Each of the six lists holds 11 entries written as "000", then the value, then "/".
             // The width varies with the value: 5 becomes "0005/" and 25 becomes "00025/". Readers
             // must therefore split on '/', and the string always ends with a '/'. Arrays shorter
@@ -1764,7 +1760,7 @@ namespace CalmeDor
                     "','" + CrStr[2] + "','" + CrStr[3] + "','" + MpoStr[0] + "','" + MpoStr[1] + "','" + MpoStr[2] +
                     "','" + MpoStr[3] + "')";
 
-                int count = cs.UpdateData(sqlStr);
+                cs.UpdateData(sqlStr);
             }
             else
             {
@@ -1793,7 +1789,7 @@ namespace CalmeDor
 
                 str1.AppendFormat("where ID='{0}'", SqlText(strSeriesNum));
                 sqlStr = str1.ToString();
-                int count = cs.UpdateData(sqlStr);
+                cs.UpdateData(sqlStr);
             }
 
 
@@ -1860,7 +1856,6 @@ namespace CalmeDor
         {
             DataAccesscs cs = new DataAccesscs(DataAccesscs.DataPath);
             DataTable dt = new DataTable();
-            float[] array = new float[65];
             // This is the first of three lookups: TypeTable gives the microphone and receiver
             // names, and MicRecIDTable turns each name into its numeric ID.
             string searchStr = Search_Type_Mic_Rec_Sql(serID + typeID);
@@ -1979,9 +1974,8 @@ namespace CalmeDor
             DataTable dt = new DataTable();
             float[] array = new float[65];
             string searchStr = string.Empty;
-            string strName = string.Empty;
             searchStr = "select * from RecTable where Name='" + SqlText(recTypeStr) + "'";
-            int errorCode = cs.QueryInfo(searchStr, ref dt);//20160918修改
+            cs.QueryInfo(searchStr, ref dt);//20160918修改
             if (dt == null || dt.Rows.Count < 1)
             {
                 return null;
@@ -2041,7 +2035,7 @@ namespace CalmeDor
             // Looks for a calibration row matching this microphone, receiver, platform and type.
             // The microphone name comes from MicID through MicRecIDTable.
             searchStr = string.Format("select * from CalibrationTable where Mic='{0}' and Rec='{1}' and PlatformID='{2}' and TypeID='{3}'", SqlText(strMic), SqlText(recTypeStr), SqlText(platformID), SqlText(typeID));
-            int ErrorCode = cs.QueryInfo(searchStr, ref dt);
+            cs.QueryInfo(searchStr, ref dt);
             if (dt == null || dt.Rows.Count < 1)
             {
                 // With no calibration row, the plain RecTable curve for the receiver name is used,

@@ -332,7 +332,7 @@ namespace CalmeDor
                 if (dtex == null)
                 {
                     string sql3 = "create table " + tablename + " ([" + dt.Rows[0][0].ToString() + "] " + (dt.Rows[0][1].ToString().StartsWith("Int") ? "int" : dt.Rows[0][1].ToString()) + ")";
-                    int i = access.UpdateData(sql3);//没有表创建表
+                    access.UpdateData(sql3);//没有表创建表
                     fields.Add(dt.Rows[0][0].ToString());
                 }
             }
@@ -424,7 +424,7 @@ namespace CalmeDor
             {
                 DataRow dr = dt.NewRow();
                 dr[0] = dt1.Columns[i].ColumnName;
-                dr[1] = dt1.Columns[i].DataType.Name.ToString();
+                dr[1] = dt1.Columns[i].DataType.Name;
                 dt.Rows.Add(dr);
             }
             return dt;

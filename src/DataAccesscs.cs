@@ -60,7 +60,7 @@ namespace CalmeDor
                 cmd = new OleDbCommand(sql, con);
                 // The affected-row count is dropped, so 0 means only that no exception occurred,
                 // even when no row matched.
-                int ret = cmd.ExecuteNonQuery();
+                cmd.ExecuteNonQuery();
             }
             catch
             {
@@ -83,7 +83,7 @@ namespace CalmeDor
                 con.Open();
                 cmd = new OleDbCommand(sql, con);
                 cmd.Parameters.AddRange(parameters);
-                int ret = cmd.ExecuteNonQuery();
+                cmd.ExecuteNonQuery();
             }
             catch
             {

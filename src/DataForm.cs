@@ -20,7 +20,7 @@ namespace CalmeDor
 
             for (int i = 0; i < returnValue.Length; i++)
             {
-                returnValue[i] = (int)((float)height / (float)NumValue * pointValue[i]) + startY;
+                returnValue[i] = (int)((float)height / NumValue * pointValue[i]) + startY;
             }
             return returnValue;
         }
@@ -30,7 +30,7 @@ namespace CalmeDor
 
             for (int i = 0; i < returnValue.Length; i++)
             {
-                returnValue[i] = (float)height / (float)NumValue * (pointValue[i] - 30);
+                returnValue[i] = (float)height / NumValue * (pointValue[i] - 30);
             }
             return returnValue;
         }
@@ -226,11 +226,11 @@ namespace CalmeDor
                             }
                             else if (pointFlag != 0)
                             {
-                                bInt = bInt + (float)(flag * ((int)(temptype[k] - '0')) * Math.Pow(0.1, pointFlag++));
+                                bInt = bInt + (float)(flag * (temptype[k] - '0') * Math.Pow(0.1, pointFlag++));
                             }
                             else
                             {
-                                aInt = ((float)10 * aInt + flag * ((int)(temptype[k] - '0')));
+                                aInt = 10 * aInt + flag * (temptype[k] - '0');
                             }
                         }
                         returnType[i-1] = aInt + bInt;
@@ -456,7 +456,6 @@ namespace CalmeDor
         //缺失的档用其他档参数补齐
         public static int DataCheck(ref int[] ACL)
         {
-            int[] ti = new int[] { 125, 250, 500, 750, 1000, 1500, 2000, 2500, 3000, 4000, 6000, 8000 };
             int counter = 0;
             for (int i = 0; i < ACL.Length; i++)
             {
@@ -499,7 +498,6 @@ namespace CalmeDor
         //自动验配计算
         private static void PoGo(ref float[] sng50, ref float[] sng80, ref short MPO, ref short ResGain, int[] ACL, int[] UCL)
         {
-            int[] ti = new int[] { 125, 250, 500, 750, 1000, 1500, 2000, 2500, 3000, 4000, 6000, 8000 };
             int[] percent_a = new int[] { 10, 10, 5, 0, 0, 0, 0, 0, 0, 0, 0 };
             for (int i = 0; i < 11; i++)
             {
@@ -511,7 +509,6 @@ namespace CalmeDor
         }
         private static void NALRP(ref Ethos.Ethos_Target Target, int[] ACL, int[] UCL)
         {
-            int[] ti = new int[] { 125, 250, 500, 750, 1000, 1500, 2000, 2500, 3000, 4000, 6000, 8000 };
             int[] percent_a = new int[] { 10, 10, 5, 0, 0, 0, 0, 0, 0, 0, 0 };
             for (int i = 0; i < 11; i++)
             {

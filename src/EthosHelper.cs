@@ -214,14 +214,14 @@ namespace CalmeDor
             // index n to n*5+40; for example, index 2 gives 50.
             if (ProActi > 4 || ProActi < 0) return null;
             int[] TempTK = new int[8];
-            TempTK[0] = (int)EthosPar.C1_TK[ProActi] * 5 + 40;
-            TempTK[1] = (int)EthosPar.C2_TK[ProActi] * 5 + 40;
-            TempTK[2] = (int)EthosPar.C3_TK[ProActi] * 5 + 40;
-            TempTK[3] = (int)EthosPar.C4_TK[ProActi] * 5 + 40;
-            TempTK[4] = (int)EthosPar.C5_TK[ProActi] * 5 + 40;
-            TempTK[5] = (int)EthosPar.C6_TK[ProActi] * 5 + 40;
-            TempTK[6] = (int)EthosPar.C7_TK[ProActi] * 5 + 40;
-            TempTK[7] = (int)EthosPar.C8_TK[ProActi] * 5 + 40;
+            TempTK[0] = EthosPar.C1_TK[ProActi] * 5 + 40;
+            TempTK[1] = EthosPar.C2_TK[ProActi] * 5 + 40;
+            TempTK[2] = EthosPar.C3_TK[ProActi] * 5 + 40;
+            TempTK[3] = EthosPar.C4_TK[ProActi] * 5 + 40;
+            TempTK[4] = EthosPar.C5_TK[ProActi] * 5 + 40;
+            TempTK[5] = EthosPar.C6_TK[ProActi] * 5 + 40;
+            TempTK[6] = EthosPar.C7_TK[ProActi] * 5 + 40;
+            TempTK[7] = EthosPar.C8_TK[ProActi] * 5 + 40;
             return TempTK;
         }
         /// <summary>
@@ -248,14 +248,14 @@ namespace CalmeDor
             // The stored value indexes this table: 0 is 1.00, 4 is 1.25 and 15 is 4.00. A stored
             // value outside 0 to 15 throws IndexOutOfRangeException.
             Double[] TempRatio = new Double[] { 1, 1.05, 1.11, 1.18, 1.25, 1.33, 1.43, 1.54, 1.67, 1.82, 2.00, 2.22, 2.50, 2.86, 3.33, 4.00 };
-            TempCR[0] = TempRatio[(int)EthosPar.C1_Ratio[ProActi]];
-            TempCR[1] = TempRatio[(int)EthosPar.C2_Ratio[ProActi]];
-            TempCR[2] = TempRatio[(int)EthosPar.C3_Ratio[ProActi]];
-            TempCR[3] = TempRatio[(int)EthosPar.C4_Ratio[ProActi]];
-            TempCR[4] = TempRatio[(int)EthosPar.C5_Ratio[ProActi]];
-            TempCR[5] = TempRatio[(int)EthosPar.C6_Ratio[ProActi]];
-            TempCR[6] = TempRatio[(int)EthosPar.C7_Ratio[ProActi]];
-            TempCR[7] = TempRatio[(int)EthosPar.C8_Ratio[ProActi]];
+            TempCR[0] = TempRatio[EthosPar.C1_Ratio[ProActi]];
+            TempCR[1] = TempRatio[EthosPar.C2_Ratio[ProActi]];
+            TempCR[2] = TempRatio[EthosPar.C3_Ratio[ProActi]];
+            TempCR[3] = TempRatio[EthosPar.C4_Ratio[ProActi]];
+            TempCR[4] = TempRatio[EthosPar.C5_Ratio[ProActi]];
+            TempCR[5] = TempRatio[EthosPar.C6_Ratio[ProActi]];
+            TempCR[6] = TempRatio[EthosPar.C7_Ratio[ProActi]];
+            TempCR[7] = TempRatio[EthosPar.C8_Ratio[ProActi]];
             return TempCR;
         }
         /// <summary>
@@ -289,10 +289,10 @@ namespace CalmeDor
             for (int i = 0; i < 65; i++)
             {
                 // X is already scaled by ScaleW inside Search65PointX, so only Y is scaled here.
-                RLPointF[i].X = (float)PointX[i];
+                RLPointF[i].X = PointX[i];
                 // Y is 190 minus the value, times ScaleH, so larger values draw higher. For
                 // example, a value of 90 with ScaleH 2 lands at Y = (190 - 90) * 2 = 200.
-                RLPointF[i].Y = (190 - (float)TempFR[i]) * ScaleH;
+                RLPointF[i].Y = (190 - TempFR[i]) * ScaleH;
             }
             return RLPointF;
         }
@@ -357,7 +357,6 @@ namespace CalmeDor
             // Eight channels by four points each: input 30, the knee, the input where output
             // reaches the ceiling, and input 100.
             Point[,] TempPT = new Point[8, 4];
-            int[] FRIndex = new int[] { 0, 10, 22, 32, 37, 45, 51, 58, 64 };//用于把65数据转化为8频的均值
             double[] TempCh = new double[8];
             double[] TempRes50 = new double[8];
             int[] TempTK = new int[8];
@@ -376,8 +375,8 @@ namespace CalmeDor
             EthosUser.ResLev = 90;//调用90的响应图，最后得画在90的的图上
             // If ProActi[RL] is outside 0 to 4, both helpers return null and the loop below
             // throws.
-            TempTK = TkIndex2TkValue(EthosUser.para[RL], (int)ProActi[RL]);//得到的TempTK元素为40,45,...70index->value
-            TempCR = CRIndex2CRValue(EthosUser.para[RL], (int)ProActi[RL]);
+            TempTK = TkIndex2TkValue(EthosUser.para[RL], ProActi[RL]);//得到的TempTK元素为40,45,...70index->value
+            TempCR = CRIndex2CRValue(EthosUser.para[RL], ProActi[RL]);
             // Despite its name, TempRes50 takes TestRes[2, RL], the row fetched at level 90. It
             // serves as each channel's output ceiling.
             TempRes50 = Fre2Ch(EthosUser.TestRes[2, RL]);
@@ -452,13 +451,12 @@ namespace CalmeDor
             // The last boundary, 65, is exclusive, so the final band covers 58 to 64. res.element
             // must hold at least 65 values or the loop throws.
             int[] FRIndex = new int[] { 0, 10, 22, 32, 37, 45, 51, 58, 65 };//用于把65数据转化为8频的均值
-            double[] TempRes = new double[8];
             for (int i = 0; i < TempCh.Length; i++)
             {
                 TempCh[i] = 0;
                 for (int j = FRIndex[i]; j < FRIndex[i + 1]; j++)
                 {
-                    TempCh[i] = TempCh[i] + (double)res.element[j];
+                    TempCh[i] = TempCh[i] + res.element[j];
                 }
                 // Divides by the band width taken from the same boundary table, so moving a
                 // boundary changes both the summed range and the divisor.
@@ -910,7 +908,7 @@ namespace CalmeDor
             {
                 return result;
             }
-            return  result = Ethos.Ethos_Set_active_program(TempActi);
+            return Ethos.Ethos_Set_active_program(TempActi);
         }
         public Int16 Connect(Int16 R_L, Cmd commond)
         {
@@ -1454,7 +1452,7 @@ namespace CalmeDor
             {
                 this.ParaCopyOut(para[R_L], ref this.tpPara[i], i);
             }
-            this.ParaCopyIn(ref para[R_L], this.tpPara[(int)ProActi[R_L]], 0);
+            this.ParaCopyIn(ref para[R_L], this.tpPara[ProActi[R_L]], 0);
             #endregion
 
             result = Ethos.Ethos_AutoFit(10, 0, ref target[R_L]);
@@ -1473,7 +1471,7 @@ namespace CalmeDor
             #region 把Para的数据处理MPO=112,并放到5个Program
             // Captures the fitted slot 0 into the active program's snapshot, replacing the
             // original values saved for that program.
-            this.ParaCopyOut(para[R_L], ref this.tpPara[(int)ProActi[R_L]], 0);
+            this.ParaCopyOut(para[R_L], ref this.tpPara[ProActi[R_L]], 0);
             this.ParaCopyIn(ref para[R_L], this.tpPara[ProActi[R_L]], ProActi[R_L]);
             // Restores every program from tpPara, which now holds the originals except for the
             // fitted active program. The result is sent with Ethos_Set_params, but this method

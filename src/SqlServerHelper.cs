@@ -401,7 +401,6 @@ namespace CalmeDor
         /// <returns></returns>
         public static string UpdateSqlStr(int index)
         {
-            string UpdateStr = string.Empty;
             System.Text.StringBuilder strSQL = new System.Text.StringBuilder();
             strSQL.AppendFormat("update UserInfo set ");
             strSQL.AppendFormat("客户姓名='{0}'", SqlValue(MyUserInfo.member.name));
@@ -574,7 +573,7 @@ namespace CalmeDor
             if(dt.Rows.Count==0)//说明新增加了产品系列，把产品系列加入数据库
             {
                 strSqlParameter = "insert into FreData(ID,BEQ1,BEQ2,BEQ3,BEQ4,TK1,TK2,TK3,TK4,CR1,CR2,CR3,CR4,MPO1,MPO2,MPO3,MPO4)values('" + strSeriesNumSql + "','" + strBEQ[0] + "','" + strBEQ[1] + "','" + strBEQ[2] + "','" + strBEQ[3] + "','" + strTK[0] + "','" + strTK[1] + "','" + strTK[2] + "','" + strTK[3] + "','" + strCR[0] + "','" + strCR[1] + "','" + strCR[2] + "','" + strCR[3] + "','" + strMPO[0] + "','" + strMPO[1] + "','" + strMPO[2] + "','" + strMPO[3] + "')";
-                int x = objSqlvr.UpdateData(strSqlParameter);
+                objSqlvr.UpdateData(strSqlParameter);
             }
             else
             {
@@ -598,7 +597,7 @@ namespace CalmeDor
             strSQL.AppendFormat(",MPO4='{0}'", strMPO[3]);
             strSQL.AppendFormat("where ID='{0}'", strSeriesNumSql);
             strSqlParameter = strSQL.ToString();
-            int y = objSqlvr.UpdateData(strSqlParameter);
+            objSqlvr.UpdateData(strSqlParameter);
             }
         }
         #endregion
