@@ -685,10 +685,10 @@ namespace CalmeDor
             // There are exactly 32 slots. Entries past the number of matching columns stay 0, and
             // a 33rd matching column throws IndexOutOfRangeException, which nothing here catches.
             Int32[] result = new Int32[32];
-            string murci;
+            string sqlStr;
             // Only typeid filters the MPOLimit row; the serie argument is not part of the query.
-            murci = string.Format("select * from MPOLimit where TYPE ='{0}'", SqlText(typeid));
-            cs.QueryInfo(murci, ref dt);
+            sqlStr = string.Format("select * from MPOLimit where TYPE ='{0}'", SqlText(typeid));
+            cs.QueryInfo(sqlStr, ref dt);
             // Only a null table returns null. An empty table passes this check and then throws
             // when the first matching column reads Rows[0].
             if(dt == null)
@@ -908,21 +908,21 @@ namespace CalmeDor
         /// </summary>
         /// <param name="strSeriesName"></param>
         /// <returns></returns>
-        public static string[] GetSeriesType(string strSeriesName, int _len)
+        public static string[] GetSeriesType(string strSeriesName, int language)
         {
             DataAccesscs cs = new DataAccesscs(DataAccesscs.DataPath);
             DataTable dt = new DataTable();
 
             string sqlStr;
-            // _len selects the series-name column: 1 uses Series_EN, 2 uses Series_SP, and any
+            // language selects the series-name column: 1 uses Series_EN, 2 uses Series_SP, and any
             // other value uses Series_CN. Only the Series_EN query also requires Display=true, so
             // hidden types can appear in the other two lists.
-            if (_len == 1)
+            if (language == 1)
             {
                 sqlStr = string.Format("select distinct Type from TypeTable where Display=true and Series_EN='" + SqlText(strSeriesName) + "'");
             }
 
-            else if (_len == 2)
+            else if (language == 2)
             {
                 sqlStr = string.Format("select distinct Type from TypeTable where Series_SP='" + SqlText(strSeriesName) + "'");
             }
@@ -969,7 +969,7 @@ namespace CalmeDor
         /// </summary>
         /// <param name="strSeriesName"></param>
         /// <returns></returns>
-        public static string GetSeriesCode(string strSeriesName, int _len)
+        public static string GetSeriesCode(string strSeriesName, int language)
         {
             DataAccesscs cs = new DataAccesscs(DataAccesscs.DataPath);
             DataTable dt = new DataTable();
@@ -977,13 +977,13 @@ namespace CalmeDor
             try
             {
                 string sqlStr;
-                // Uses the same _len to column mapping as GetSeriesType: 1 for English, 2 for
+                // Uses the same language-to-column mapping as GetSeriesType: 1 for English, 2 for
                 // Spanish, anything else for Chinese.
-                if (_len == 1)
+                if (language == 1)
                 {
                     sqlStr = string.Format("select ID from TypeTable where Series_EN='" + SqlText(strSeriesName) + "'");
                 }
-                else if (_len == 2)
+                else if (language == 2)
                 {
                     sqlStr = string.Format("select ID from TypeTable where Series_SP='" + SqlText(strSeriesName) + "'");
                 }
@@ -1125,7 +1125,7 @@ namespace CalmeDor
             }
             else
             {
-                string strTime = string.Empty;
+                string strSeriesName = string.Empty;
                 try
                 {
                     string sqlStr;
@@ -1135,7 +1135,7 @@ namespace CalmeDor
                     // serial beginning "0703" is looked up as ID '0703'.
                     string ChannelNum = SerNum.Substring(0, 4);
                     // thislanguage 1 reads Series_EN, 2 reads Series_SP, and every other value
-                    // reads Series_CN, the same mapping that _len uses in GetSeriesType.
+                    // reads Series_CN, the same mapping as language in GetSeriesType.
                     if (thislanguage == 1)//20151027修改
                     {
                         sqlStr = string.Format("select Series_EN from TypeTable where ID='" + SqlText(ChannelNum) + "'");
@@ -1150,16 +1150,16 @@ namespace CalmeDor
                     }
 
                     cs.QueryInfo(sqlStr, ref dt);
-                    strTime = dt.Rows[0][0].ToString();
+                    strSeriesName = dt.Rows[0][0].ToString();
                 }
                 catch (Exception)
                 {
                     // A serial that is null or shorter than four characters, or has no matching
                     // row, shows the no-series message and returns an empty string.
                     MessageBox.Show(DataBaseError(DataBaseErrorEnum.noSeriesError));
-                    return strTime;
+                    return strSeriesName;
                 }
-                return strTime;
+                return strSeriesName;
             }
         }
 
@@ -1313,12 +1313,12 @@ namespace CalmeDor
                 }
                 // The group name is the column read from TypeYanPei, so "CIC X8" becomes "CIC" and
                 // runs select CIC from TypeYanPei.
-                string[] count = GetColumValue(strTypeName, "TypeYanPei");
+                string[] values = GetColumValue(strTypeName, "TypeYanPei");
                 // This needs at least six rows and a resultY with at least six elements. On
                 // failure, entries already written stay in resultY even though -1 is returned.
                 for (int i = 0; i < 6; i++)
                 {
-                    resultY[i] = int.Parse(count[i]);
+                    resultY[i] = int.Parse(values[i]);
                 }
                 return 1;
             }

@@ -392,7 +392,7 @@ namespace CalmeDor
                     else
                     { 
                         string sql1 = "alter table [" + tablename + "] add column [" + dr[0].ToString() + "]  " + dr[1].ToString();
-                        // Trace: a template type of Int32 has the prefix "Int", so the column is
+                        // A template type of Int32 has the prefix "Int", so the column is
                         // added as int; String passes through unchanged, giving add column [x]
                         // String; a type of exactly datetime becomes longtext.
                         if (dr[1].ToString().Substring(0, 3).Equals("int") || dr[1].ToString().Substring(0, 3).Equals("Int32") || dr[1].ToString().Substring(0, 3).Equals("Int"))

@@ -209,7 +209,6 @@ namespace CalmeDor
             string temptype = "";
             while (i < 65 + 1 && j + 1 < type.Length)
             {
-                #region 123
                 if (type[j] == 13 && type[j + 1] == 10)
                 {
                     if (i > 0)
@@ -249,7 +248,6 @@ namespace CalmeDor
                     temptype = temptype + ((char)type[j]).ToString();
                     j++;
                 }
-                #endregion
             }
             return returnType;
         }
@@ -430,24 +428,24 @@ namespace CalmeDor
         //速度扩展计算(自动验配)
         public static int ZiDongYP(ref float[] sng50, ref float[] sng80, ref short MPO, ref short ResGain, MyUserInfo.Member mem, int RL)
         {
-            int[] LACL = new int[11];
-            int[] LUCL = new int[11];
+            int[] ACL = new int[11];
+            int[] UCL = new int[11];
             switch (RL)
             {
                 case RL_L:
-                    LACL = mem.Q_L;
-                    LUCL = mem.LUCL;
+                    ACL = mem.Q_L;
+                    UCL = mem.LUCL;
                     break;
                 case RL_R:
-                    LACL = mem.Q_R;
-                    LUCL = mem.RUCL;
+                    ACL = mem.Q_R;
+                    UCL = mem.RUCL;
                     break;
             }
             
-            int retRChL = DataCheck(ref LACL);
-            int retRChR = DataCheck(ref LUCL);
-            PoGo(ref sng50, ref sng80, ref MPO, ref ResGain, LACL, LUCL);
-            if (retRChL < 5 || retRChR < 5)
+            int retACL = DataCheck(ref ACL);
+            int retUCL = DataCheck(ref UCL);
+            PoGo(ref sng50, ref sng80, ref MPO, ref ResGain, ACL, UCL);
+            if (retACL < 5 || retUCL < 5)
             {
                 return 1;
             }
