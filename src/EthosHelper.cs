@@ -38,7 +38,7 @@ namespace CalmeDor
         /// <summary>
         /// Open, EthosInit and Ethos_Connect cast these short values and pass them unchanged to
         /// Ethos.Ethos_Set_interface_type, so the member order decides the value sent. EthosDetect
-        /// and Close pass 0 directly, which is Hipro in this list.
+        /// and Close always pass Hipro.
         /// </summary>
         public enum InterFace : short
         {
@@ -358,7 +358,7 @@ namespace CalmeDor
             // reaches the ceiling, and input 100.
             Point[,] TempPT = new Point[8, 4];
             double[] TempCh = new double[8];
-            double[] TempRes50 = new double[8];
+            double[] TempRes90 = new double[8];
             int[] TempTK = new int[8];
             double[] TempCR = new double[8];
 
@@ -377,9 +377,9 @@ namespace CalmeDor
             // throws.
             TempTK = TkIndex2TkValue(EthosUser.para[RL], ProActi[RL]);//得到的TempTK元素为40,45,...70index->value
             TempCR = CRIndex2CRValue(EthosUser.para[RL], ProActi[RL]);
-            // Despite its name, TempRes50 takes TestRes[2, RL], the row fetched at level 90. It
-            // serves as each channel's output ceiling.
-            TempRes50 = Fre2Ch(EthosUser.TestRes[2, RL]);
+            // TestRes[2, RL] is the row fetched at level 90; it serves as each channel's output
+            // ceiling.
+            TempRes90 = Fre2Ch(EthosUser.TestRes[2, RL]);
 
             // For each channel, output follows input plus gain up to the knee TempTK, then rises
             // at 1/CR per unit of input until it meets the ceiling. Once any segment reaches the
@@ -389,14 +389,14 @@ namespace CalmeDor
             {
                 // The output already reaches the ceiling at input 30, so all four points lie on
                 // the ceiling line.
-                if (30 + TempCh[i] >= TempRes50[i])
+                if (30 + TempCh[i] >= TempRes90[i])
                 {
-                    TempPT[i, 0] = new Point(30, (int)TempRes50[i]);
-                    TempPT[i, 1] = new Point(TempTK[i], (int)TempRes50[i]);
-                    TempPT[i, 2] = new Point(100, (int)TempRes50[i]);
+                    TempPT[i, 0] = new Point(30, (int)TempRes90[i]);
+                    TempPT[i, 1] = new Point(TempTK[i], (int)TempRes90[i]);
+                    TempPT[i, 2] = new Point(100, (int)TempRes90[i]);
                     // Points 2 and 3 both sit at (100, ceiling), so every channel returns four
                     // points whichever case applies.
-                    TempPT[i, 3] = new Point(100, (int)TempRes50[i]);
+                    TempPT[i, 3] = new Point(100, (int)TempRes90[i]);
                 }
                 else
                 {
@@ -405,11 +405,11 @@ namespace CalmeDor
                     TempPT[i, 0] = new Point(30, (int)(30 + TempCh[i]));
                     // The output reaches the ceiling before the knee, so the knee point and
                     // everything after it are flattened to the ceiling.
-                    if (TempTK[i] + TempCh[i] >= TempRes50[i])
+                    if (TempTK[i] + TempCh[i] >= TempRes90[i])
                     {
-                        TempPT[i, 1] = new Point(TempTK[i], (int)TempRes50[i]);
-                        TempPT[i, 2] = new Point(100, (int)TempRes50[i]);
-                        TempPT[i, 3] = new Point(100, (int)TempRes50[i]);
+                        TempPT[i, 1] = new Point(TempTK[i], (int)TempRes90[i]);
+                        TempPT[i, 2] = new Point(100, (int)TempRes90[i]);
+                        TempPT[i, 3] = new Point(100, (int)TempRes90[i]);
                     }
                     else
                     {
@@ -418,19 +418,19 @@ namespace CalmeDor
                         // remaining headroom above the knee output, times CR, added to the knee.
                         // With gain 20, knee 50, CR 2 and ceiling 100 this gives 2*(100-50-20)+50
                         // = 110, which is past 100.
-                        double temp = TempCR[i] * (TempRes50[i] - TempTK[i] - TempCh[i]) + TempTK[i];
+                        double temp = TempCR[i] * (TempRes90[i] - TempTK[i] - TempCh[i]) + TempTK[i];
                         if (temp >= 100d)//CR时趋向100就没必要再返回了
                         {
                             // Clamped to input 100, the same X as the closing point.
-                            TempPT[i, 2] = new Point(100, (int)TempRes50[i]);
-                            TempPT[i, 3] = new Point(100, (int)TempRes50[i]);
+                            TempPT[i, 2] = new Point(100, (int)TempRes90[i]);
+                            TempPT[i, 3] = new Point(100, (int)TempRes90[i]);
                         }
                         else
                         {
                             // Only this case yields a distinct third point; point 3 still closes
                             // the curve at input 100.
-                            TempPT[i, 2] = new Point((int)temp, (int)TempRes50[i]);
-                            TempPT[i, 3] = new Point(100, (int)TempRes50[i]);
+                            TempPT[i, 2] = new Point((int)temp, (int)TempRes90[i]);
+                            TempPT[i, 3] = new Point(100, (int)TempRes90[i]);
                         }
                     }
                 }
@@ -598,12 +598,12 @@ namespace CalmeDor
         /// <returns></returns>
         public static Int16 EthosDetect(Cmd CMD, ref int MANF_reserve_1, ref int MANF_reserve_2, ref int MANF_reserve_3)
         {
-            // Runs a self-contained session on interface 0 and the ear-0 channel, ignoring any
+            // Runs a self-contained session on Hipro and the RL_L channel, ignoring any
             // interface or ear chosen through Open. Each step returns its nonzero status at once,
             // and those early returns skip Ethos_Close.
             Int16 result;
             Ethos.Ethos_config TempConfig=new Ethos.Ethos_config();
-            result = Ethos.Ethos_Set_interface_type(0);
+            result = Ethos.Ethos_Set_interface_type((Int16)InterFace.Hipro);
             if (result != 0)
             {
                 return result;
@@ -613,7 +613,7 @@ namespace CalmeDor
             {
                 return result;
             }
-            result = Ethos.Ethos_Set_RL_channel(0);
+            result = Ethos.Ethos_Set_RL_channel(RL_L);
             if (result != 0)
             {
                 return result;
@@ -767,11 +767,11 @@ namespace CalmeDor
         /// <returns></returns>
         public Int16 Close(Int16 RL)
        {
-            // Re-initialises on interface 0 whatever interface Open used, selects the ear and sets
+            // Re-initialises on Hipro whatever interface Open used, selects the ear and sets
             // validation mode 0. CloseChip is the method that calls Ethos_Close.
             Int16 result=0;
 
-            result = Ethos.Ethos_Set_interface_type(0);
+            result = Ethos.Ethos_Set_interface_type((Int16)InterFace.Hipro);
             if (result != 0)
             {
                 return result;
@@ -801,13 +801,13 @@ namespace CalmeDor
         /// <returns>探测状态</returns>
         public static Int16 EthosDetect(Cmd CMD, ref Ethos.Ethos_config config)
         {
-            // Same session shape as the other EthosDetect overload: interface 0, ear 0, the
+            // Same session shape as the other EthosDetect overload: Hipro, RL_L, the
             // command branch, then load, lock and close, with early returns that skip the close.
             // The read branch skips the EEPROM fetch and hands the configuration back through
             // config; the write branch reads the device first, then sends the caller's config.
             Int16 result;
             Ethos.Ethos_config TempConfig=new Ethos.Ethos_config();
-            result = Ethos.Ethos_Set_interface_type(0);
+            result = Ethos.Ethos_Set_interface_type((Int16)InterFace.Hipro);
             if (result != 0)
             {
                 return result;
@@ -817,7 +817,7 @@ namespace CalmeDor
             {
                 return result;
             }
-            result = Ethos.Ethos_Set_RL_channel(0);
+            result = Ethos.Ethos_Set_RL_channel(RL_L);
             if (result != 0)
             {
                 return result;
@@ -1553,54 +1553,52 @@ namespace CalmeDor
         /// <param name="para"></param>
         /// <param name="paraTemp"></param>
         /// <param name="ProNum">Para里面Program里面</param>
-        public void ParaCopyIn(ref Ethos.Ethos_Params paraTemp, ParaTemp para, int ProNum)
+        public void ParaCopyIn(ref Ethos.Ethos_Params para, ParaTemp paraTemp, int ProNum)
         {
-            // The parameter names are reversed relative to ParaCopyOut: paraTemp is the device
-            // struct written here and para is the snapshot being read. Only slot ProNum of each
-            // array is written.
-            paraTemp.BEQ1_gain[ProNum] = para.BEQ1_gain;
-            paraTemp.BEQ2_gain[ProNum] = para.BEQ2_gain;
-            paraTemp.BEQ3_gain[ProNum] = para.BEQ3_gain;
-            paraTemp.BEQ4_gain[ProNum] = para.BEQ4_gain;
-            paraTemp.BEQ5_gain[ProNum] = para.BEQ5_gain;
-            paraTemp.BEQ6_gain[ProNum] = para.BEQ6_gain;
-            paraTemp.BEQ7_gain[ProNum] = para.BEQ7_gain;
-            paraTemp.BEQ8_gain[ProNum] = para.BEQ8_gain;
-            paraTemp.BEQ9_gain[ProNum] = para.BEQ9_gain;
-            paraTemp.BEQ10_gain[ProNum] = para.BEQ10_gain;
-            paraTemp.BEQ11_gain[ProNum] = para.BEQ11_gain;
-            paraTemp.BEQ12_gain[ProNum] = para.BEQ12_gain;
-            paraTemp.C1_TK[ProNum] = para.C1_TK;
-            paraTemp.C2_TK[ProNum] = para.C2_TK;
-            paraTemp.C3_TK[ProNum] = para.C3_TK;
-            paraTemp.C4_TK[ProNum] = para.C4_TK;
-            paraTemp.C5_TK[ProNum] = para.C5_TK;
-            paraTemp.C6_TK[ProNum] = para.C6_TK;
-            paraTemp.C7_TK[ProNum] = para.C7_TK;
-            paraTemp.C8_TK[ProNum] = para.C8_TK;
-            paraTemp.C1_Ratio[ProNum] = para.C1_Ratio;
-            paraTemp.C2_Ratio[ProNum] = para.C2_Ratio;
-            paraTemp.C3_Ratio[ProNum] = para.C3_Ratio;
-            paraTemp.C4_Ratio[ProNum] = para.C4_Ratio;
-            paraTemp.C5_Ratio[ProNum] = para.C5_Ratio;
-            paraTemp.C6_Ratio[ProNum] = para.C6_Ratio;
-            paraTemp.C7_Ratio[ProNum] = para.C7_Ratio;
-            paraTemp.C8_Ratio[ProNum] = para.C8_Ratio;
-            paraTemp.C1_MPO[ProNum] = para.C1_MPO;
-            paraTemp.C2_MPO[ProNum] = para.C2_MPO;
-            paraTemp.C3_MPO[ProNum] = para.C3_MPO;
-            paraTemp.C4_MPO[ProNum] = para.C4_MPO;
-            paraTemp.C5_MPO[ProNum] = para.C5_MPO;
-            paraTemp.C6_MPO[ProNum] = para.C6_MPO;
-            paraTemp.C7_MPO[ProNum] = para.C7_MPO;
-            paraTemp.C8_MPO[ProNum] = para.C8_MPO;
-            paraTemp.input_mux[ProNum] = para.input_mux;
-            paraTemp.preamp_gain0[ProNum] = para.preamp_gain0;
-            paraTemp.preamp_gain1[ProNum] = para.preamp_gain1;
-            paraTemp.matrix_gain[ProNum] = para.matrix_gain;
-            paraTemp.Noise_Reduction[ProNum] = para.Noise_Reduction;
-            paraTemp.FBC_Enable[ProNum] = para.FBC_Enable;
-            paraTemp.TimeConstants[ProNum] = para.TimeConstants;
+            // Only slot ProNum of each array is written.
+            para.BEQ1_gain[ProNum] = paraTemp.BEQ1_gain;
+            para.BEQ2_gain[ProNum] = paraTemp.BEQ2_gain;
+            para.BEQ3_gain[ProNum] = paraTemp.BEQ3_gain;
+            para.BEQ4_gain[ProNum] = paraTemp.BEQ4_gain;
+            para.BEQ5_gain[ProNum] = paraTemp.BEQ5_gain;
+            para.BEQ6_gain[ProNum] = paraTemp.BEQ6_gain;
+            para.BEQ7_gain[ProNum] = paraTemp.BEQ7_gain;
+            para.BEQ8_gain[ProNum] = paraTemp.BEQ8_gain;
+            para.BEQ9_gain[ProNum] = paraTemp.BEQ9_gain;
+            para.BEQ10_gain[ProNum] = paraTemp.BEQ10_gain;
+            para.BEQ11_gain[ProNum] = paraTemp.BEQ11_gain;
+            para.BEQ12_gain[ProNum] = paraTemp.BEQ12_gain;
+            para.C1_TK[ProNum] = paraTemp.C1_TK;
+            para.C2_TK[ProNum] = paraTemp.C2_TK;
+            para.C3_TK[ProNum] = paraTemp.C3_TK;
+            para.C4_TK[ProNum] = paraTemp.C4_TK;
+            para.C5_TK[ProNum] = paraTemp.C5_TK;
+            para.C6_TK[ProNum] = paraTemp.C6_TK;
+            para.C7_TK[ProNum] = paraTemp.C7_TK;
+            para.C8_TK[ProNum] = paraTemp.C8_TK;
+            para.C1_Ratio[ProNum] = paraTemp.C1_Ratio;
+            para.C2_Ratio[ProNum] = paraTemp.C2_Ratio;
+            para.C3_Ratio[ProNum] = paraTemp.C3_Ratio;
+            para.C4_Ratio[ProNum] = paraTemp.C4_Ratio;
+            para.C5_Ratio[ProNum] = paraTemp.C5_Ratio;
+            para.C6_Ratio[ProNum] = paraTemp.C6_Ratio;
+            para.C7_Ratio[ProNum] = paraTemp.C7_Ratio;
+            para.C8_Ratio[ProNum] = paraTemp.C8_Ratio;
+            para.C1_MPO[ProNum] = paraTemp.C1_MPO;
+            para.C2_MPO[ProNum] = paraTemp.C2_MPO;
+            para.C3_MPO[ProNum] = paraTemp.C3_MPO;
+            para.C4_MPO[ProNum] = paraTemp.C4_MPO;
+            para.C5_MPO[ProNum] = paraTemp.C5_MPO;
+            para.C6_MPO[ProNum] = paraTemp.C6_MPO;
+            para.C7_MPO[ProNum] = paraTemp.C7_MPO;
+            para.C8_MPO[ProNum] = paraTemp.C8_MPO;
+            para.input_mux[ProNum] = paraTemp.input_mux;
+            para.preamp_gain0[ProNum] = paraTemp.preamp_gain0;
+            para.preamp_gain1[ProNum] = paraTemp.preamp_gain1;
+            para.matrix_gain[ProNum] = paraTemp.matrix_gain;
+            para.Noise_Reduction[ProNum] = paraTemp.Noise_Reduction;
+            para.FBC_Enable[ProNum] = paraTemp.FBC_Enable;
+            para.TimeConstants[ProNum] = paraTemp.TimeConstants;
         }
         public static void Error(int Eresult)
         {
